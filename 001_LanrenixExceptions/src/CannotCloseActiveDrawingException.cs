@@ -1,0 +1,15 @@
+using System;
+
+namespace Lanrenix.Exceptions
+{
+    /// <summary>
+    /// Marker type with no message; callers tell cases apart by type alone.
+    /// </summary>
+    public class CannotCloseActiveDrawingException : Exception
+    {
+        public CannotCloseActiveDrawingException()
+        {
+
+        }
+    }
+}
