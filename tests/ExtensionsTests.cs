@@ -1,0 +1,47 @@
+using System;
+using System.ComponentModel;
+using System.Linq;
+using Lanrenix.Common.Extensions;
+using Xunit;
+
+namespace Lanrenix.Tests
+{
+    public class ExtensionsTests
+    {
+        [Flags]
+        private enum Access
+        {
+            Read = 1,
+            Write = 2,
+            Execute = 4,
+            [Description("Read and write")]
+            ReadWrite = 3
+        }
+
+        [Fact]
+        public void ToShortDate_GivesYearMonthDay()
+        {
+            Assert.Equal("2024.03.07", new DateTime(2024, 3, 7).ToShortDate());
+        }
+
+        [Fact]
+        public void GetAttributeAndDescription_FallBackToNullAndName()
+        {
+            Assert.Equal("Read and write", Access.ReadWrite.GetAttribute<DescriptionAttribute>().Description);
+            Assert.Null(Access.Read.GetAttribute<DescriptionAttribute>());
+            Assert.Equal("Read and write", Access.ReadWrite.GetDescription());
+            Assert.Equal("Read", Access.Read.GetDescription());
+            Assert.Null(((Enum)null).GetDescription());
+        }
+
+        [Fact]
+        public void GetFlags_SplitsIntoLowestLevelFlags()
+        {
+            Assert.Equal(new[] { Access.Read, Access.Write }, Access.ReadWrite.GetFlags().OrderBy(f => f));
+            Assert.Equal(new[] { Access.Read, Access.Write, Access.Execute }, (Access.ReadWrite | Access.Execute).GetFlags().OrderBy(f => f));
+            Assert.Equal(new[] { Access.Read }, Access.Read.GetFlags());
+            Assert.Equal(new[] { (Access)8 }, ((Access)8).GetFlags());
+            Assert.Equal(new[] { (Access)0 }, ((Access)0).GetFlags());
+        }
+    }
+}
