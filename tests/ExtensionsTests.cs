@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Linq;
 using Lanrenix.Common.Extensions;
+using Lanrenix.Exceptions;
 using Xunit;
 
 namespace Lanrenix.Tests
@@ -11,6 +12,7 @@ namespace Lanrenix.Tests
         [Flags]
         private enum Access
         {
+            None = 0,
             Read = 1,
             Write = 2,
             Execute = 4,
@@ -41,7 +43,9 @@ namespace Lanrenix.Tests
             Assert.Equal(new[] { Access.Read, Access.Write, Access.Execute }, (Access.ReadWrite | Access.Execute).GetFlags().OrderBy(f => f));
             Assert.Equal(new[] { Access.Read }, Access.Read.GetFlags());
             Assert.Equal(new[] { (Access)8 }, ((Access)8).GetFlags());
-            Assert.Equal(new[] { (Access)0 }, ((Access)0).GetFlags());
+            Assert.Equal(new[] { Access.None }, Access.None.GetFlags());
+            Assert.Equal(new[] { NotificationTypesEnum.Desktop }, NotificationTypesEnum.Desktop.GetFlags());
+            Assert.Equal(new[] { NotificationTypesEnum.Desktop, NotificationTypesEnum.Message }, (NotificationTypesEnum.Desktop | NotificationTypesEnum.Message).GetFlags().OrderBy(f => f));
         }
     }
 }

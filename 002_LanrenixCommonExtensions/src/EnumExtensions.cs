@@ -60,8 +60,9 @@ namespace Lanrenix.Common.Extensions
     {
       var isAdded = false;
       // Recursion descends only into flags contained in the value and distinct from it, so each
-      // level holds fewer bits and ends.
-      if (!source_enum.Equals(@enum) && source_enum.HasFlag(@enum))
+      // level holds fewer bits and ends. A zero member is never a contained flag, though HasFlag
+      // of zero is always true.
+      if (!source_enum.Equals(@enum) && source_enum.HasFlag(@enum) && !@enum.Equals(Enum.ToObject(@enum.GetType(), 0)))
       {
         var bAdded = false;
         foreach (Enum item in enums)
