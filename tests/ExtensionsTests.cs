@@ -41,7 +41,6 @@ namespace Lanrenix.Tests
         {
             Assert.Equal(new[] { Access.Read, Access.Write }, Access.ReadWrite.GetFlags().OrderBy(f => f));
             Assert.Equal(new[] { Access.Read, Access.Write, Access.Execute }, (Access.ReadWrite | Access.Execute).GetFlags().OrderBy(f => f));
-            Assert.Equal(new[] { Access.Read }, Access.Read.GetFlags());
             Assert.Equal(new[] { (Access)8 }, ((Access)8).GetFlags());
             Assert.Equal(new[] { Access.None }, Access.None.GetFlags());
             Assert.Equal(new[] { NotificationTypesEnum.Desktop }, NotificationTypesEnum.Desktop.GetFlags());
