@@ -9,12 +9,18 @@ namespace Lanrenix.Tests
 {
     public class ExtensionsTests
     {
+        private class NamedDescriptionAttribute : DescriptionAttribute
+        {
+            public NamedDescriptionAttribute(string description) : base(description) { }
+        }
+
         [Flags]
         private enum Access
         {
             None = 0,
             Read = 1,
             Write = 2,
+            [NamedDescription("Run")]
             Execute = 4,
             [Description("Read and write")]
             ReadWrite = 3
@@ -33,6 +39,7 @@ namespace Lanrenix.Tests
             Assert.Null(Access.Read.GetAttribute<DescriptionAttribute>());
             Assert.Equal("Read and write", Access.ReadWrite.GetDescription());
             Assert.Equal("Read", Access.Read.GetDescription());
+            Assert.Equal("Run", Access.Execute.GetDescription());
             Assert.Null(((Enum)null).GetDescription());
         }
 

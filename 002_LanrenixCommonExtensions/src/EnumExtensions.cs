@@ -18,7 +18,7 @@ namespace Lanrenix.Common.Extensions
         {
           var attributes = memInfo[0].GetCustomAttributes(typeof(T), false);
           if (attributes != null && attributes.Length > 0)
-            return (T)Convert.ChangeType(attributes[0], typeof(T));
+            return (T)attributes[0];
           else
             return default(T);
         }
